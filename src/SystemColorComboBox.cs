@@ -52,6 +52,7 @@ namespace ColorComboBox
             // drawn then.
             if (e.Index >= 0)
             {
+                e.DrawBackground();
                 //获取颜色名称或索引
                 string colorName = Items[e.Index].ToString();
                 //创建画刷
@@ -69,6 +70,9 @@ namespace ColorComboBox
                 e.Graphics.DrawRectangle(Pens.Black, innerRect);
                 e.Graphics.DrawString(colorName, sFont, Brushes.Black,
                     outerRect.X + innerRect.Width, outerRect.Y);
+                e.DrawFocusRectangle();
+                sBrush.Dispose();
+                sFont.Dispose();
             }
         }
 

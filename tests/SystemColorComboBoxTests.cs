@@ -11,13 +11,13 @@ namespace ColorComboBox.Tests
     {
         class DrawingBox : SystemColorComboBox
         {
-            public Bitmap Draw(int index)
+            public Bitmap Draw(int index, DrawItemState state = DrawItemState.None)
             {
                 Bitmap bitmap = new Bitmap(100, 20);
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     g.Clear(Color.White);
-                    OnDrawItem(new DrawItemEventArgs(g, Font, new Rectangle(0, 0, 100, 20), index, DrawItemState.None));
+                    OnDrawItem(new DrawItemEventArgs(g, Font, new Rectangle(0, 0, 100, 20), index, state));
                 }
                 return bitmap;
             }
@@ -52,6 +52,8 @@ namespace ColorComboBox.Tests
             Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(52, 10).ToArgb());
             Assert.NotEqual(0, Ink(bitmap, 54));
             Assert.Equal(0, Ink(box.Draw(-1), 0));
+            // A selected item is marked with the highlight colour around the swatch.
+            Assert.Equal(SystemColors.Highlight.ToArgb(), box.Draw(0, DrawItemState.Selected).GetPixel(75, 1).ToArgb());
         }
 
         [Fact]
